@@ -191,7 +191,7 @@ namespace VacuumShaders.MeshMaterializer.ColorAdjustment
 				case CAData_ColorOverlay.BLEND_MODE.ColorDodge: return ColorDodge(_b, _o);
 				case CAData_ColorOverlay.BLEND_MODE.LinearDodge: return _b + _o;
 				case CAData_ColorOverlay.BLEND_MODE.Overlay: return _b < 0.5f ? 2f * _b * _o : 1f - 2f * (1f - _b) * (1f - _o);
-				case CAData_ColorOverlay.BLEND_MODE.HardLight: return _o < 0.5f ? 2f * _b * _o : 1f - 2f * (1f - _b) * (1f - _o);
+				case CAData_ColorOverlay.BLEND_MODE.HardLight: return Blend(_o, _b, CAData_ColorOverlay.BLEND_MODE.Overlay);
 				case CAData_ColorOverlay.BLEND_MODE.VividLight: return _o < 0.5f ? ColorBurn(_b, 2f * _o) : ColorDodge(_b, 2f * _o - 1f);
 				case CAData_ColorOverlay.BLEND_MODE.LinearLight: return _b + 2f * _o - 1f;
 				case CAData_ColorOverlay.BLEND_MODE.PinLight: return _o < 0.5f ? Mathf.Min(_b, 2f * _o) : Mathf.Max(_b, 2f * _o - 1f);
